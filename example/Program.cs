@@ -62,6 +62,7 @@ while (!quit && (line = Console.ReadLine()) != null)
     }
     catch (Exception e)
     {
-        Console.WriteLine((e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message);
+        var error = e.InnerException ?? e;
+        Console.WriteLine(error.GetType().Name + ": " + error.Message);
     }
 }

@@ -103,6 +103,8 @@ namespace UnityEngine
 
         internal void Frame()
         {
+            if (!Live)
+                return;
             if (!started)
             {
                 started = true;
@@ -158,8 +160,7 @@ namespace UnityEngine
                 time += Time.deltaTime;
                 foreach (var gameObject in objects.ToArray())
                     foreach (var behaviour in gameObject.GetComponents<MonoBehaviour>())
-                        if (gameObject && gameObject.activeSelf)
-                            behaviour.Frame();
+                        behaviour.Frame();
             }
         }
 
