@@ -519,12 +519,14 @@ public class SDKManager : MonoBehaviour
     public void onAdFailed(object obj)
     {
         print("WD_LOG--onAdFailed--obj:" + obj);
-        // The toast runs on the Android UI thread. Clearing "doubleCoin" afterwards means the
-        // warning shows only once for each request.
+        // The toast runs on the Android UI thread, which disposes the Java references once it has
+        // shown. Clearing "doubleCoin" afterwards means the warning shows only once for each request.
         if(PlayerPrefs.GetInt("doubleCoin") == 1){
             AndroidJavaClass makeToast = new AndroidJavaClass("android.widget.Toast");
 		    ao.Call("runOnUiThread", new AndroidJavaRunnable(() => {
-			    makeToast.CallStatic<AndroidJavaObject>("makeText", ao, "广告未准备好，请稍后再试！", makeToast.GetStatic<int>("LENGTH_SHORT")).Call("show");
+			    using (makeToast)
+			    using (AndroidJavaObject toast = makeToast.CallStatic<AndroidJavaObject>("makeText", ao, "广告未准备好，请稍后再试！", makeToast.GetStatic<int>("LENGTH_SHORT")))
+				    toast.Call("show");
 		    }));
              PlayerPrefs.SetInt("doubleCoin",0);
          }
