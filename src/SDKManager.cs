@@ -329,13 +329,13 @@ public class SDKManager : MonoBehaviour
     /// The arguments are passed on to the Java method named Method, in the same order and with the
     /// same types, so the Java signature must accept them.
     /// </summary>
-    void InitializeAds(string Method, AndroidJavaObject ao, string adId, string openId, int gravity, int limit)
+    void InitializeAds(string Method, AndroidJavaObject ao, string adId, string openId, int slot, int limit)
     {
-        ao.Call(Method, ao, adId, openId, gravity, limit);
+        ao.Call(Method, ao, adId, openId, slot, limit);
     }
-    void InitializeAds2(string Method, AndroidJavaObject ao, string[] adId, string openId, int gravity, int limit)
+    void InitializeAds2(string Method, AndroidJavaObject ao, string[] adId, string openId, int slot, int limit)
     {
-        ao.Call(Method, ao, adId, openId, gravity, limit);
+        ao.Call(Method, ao, adId, openId, slot, limit);
     }
 
     public void ShowToast(string msg = "")
