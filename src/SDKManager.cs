@@ -509,7 +509,6 @@ public class SDKManager : MonoBehaviour
         if (obj.ToString().Contains("4001"))
         {
             WatchVideoContinue.instance.WatchAdsToRevive2();
-            int num = PlayerPrefs.GetInt("mianfeifuhuo", 0);
         }
     }
     public void onAdShow(object obj)
